@@ -68,7 +68,8 @@ namespace Movie411
             this.ddWebsite.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ddWebsite.Items.AddRange(new object[] {
             "DVD Empire",
-            "Adult DVD Empire"});
+            "Adult DVD Empire",
+            "IMDb"});
             this.ddWebsite.Location = new System.Drawing.Point(158, 13);
             this.ddWebsite.Name = "ddWebsite";
             this.ddWebsite.Size = new System.Drawing.Size(195, 21);

@@ -313,10 +313,11 @@ namespace Movie411
                                 {
                                     // This is the fallback when no numeric production year was
                                     // found. For a date written 05/12/2003, the first cut starts
-                                    // after the first slash and the second after the next slash,
-                                    // leaving the year at the start.
+                                    // after the first slash and ends at the line break, whatever
+                                    // the width of day and month, and the next cut starts after
+                                    // the second slash, leaving only the year.
                                     this.strYear = this.strHTML.Substring(this.strHTML.IndexOf("Released: ")+10);
-                                    this.strYear = this.strYear.Substring(this.strYear.IndexOf("/")+1, this.strYear.IndexOf(Environment.NewLine)-2);
+                                    this.strYear = this.strYear.Substring(this.strYear.IndexOf("/")+1, this.strYear.IndexOf(Environment.NewLine)-this.strYear.IndexOf("/")-1);
                                     this.strYear = this.strYear.Substring(this.strYear.IndexOf("/")+1);
                                 }
 
@@ -615,12 +616,13 @@ namespace Movie411
 
                 Cursor.Current = Cursors.Default;
                 btnSave.Enabled = true;
-                toolStripStatusLabel1.Text = "Movie information file(s) saved successfully!";
-                // Clearing the title fires txtMovieTitle_TextChanged, which disables Search. It
-                // also lets txtFilePath_TextChanged fill in the title on the next folder change,
-                // since that handler only acts while the title is empty.
+                // Clearing the title fires txtMovieTitle_TextChanged, which disables Search and
+                // clears the status, so the status is set after it. It also lets
+                // txtFilePath_TextChanged fill in the title on the next folder change, since that
+                // handler only acts while the title is empty.
                 txtMovieTitle.Text = "";
                 txtMovieTitle.Focus();
+                toolStripStatusLabel1.Text = "Movie information file(s) saved successfully!";
 
             }
             else
