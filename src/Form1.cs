@@ -82,126 +82,135 @@ namespace Movie411
 
             Item li;
 
-            switch (ddWebsite.SelectedIndex)
+            try
             {
-                case 0:
-                case 1:
+                switch (ddWebsite.SelectedIndex)
+                {
+                    case 0:
+                    case 1:
 
-                    switch (ddWebsite.SelectedIndex)
-                    {
-                        case 0:
-                            strHost = "http://www.dvdempire.com";
-                            break;
-                        case 1:
-                            strHost = "http://www.adultdvdempire.com";
-                            break;
-                    }
-
-                    strUrl = strHost + "/AllSearch/Search?pageSize=100&q=" + txtMovieTitle.Text;
-
-                    this.strHTML = wc.DownloadString(strUrl);
-
-                    // Group 2 is the href, 3 the title and 4 the image URL. '.' does not match a
-                    // line break, so each result must sit on one line of the page.
-                    r = new Regex(@"<span\sclass=""rank"">(.*?).</span><a\shref=""\s(.*?)""\sclass=""boxcover""\stitle=""(.*?)"".*><img\ssrc=""(.*?)"".*/>", RegexOptions.IgnoreCase);
-
-                    mc = r.Matches(this.strHTML);
-
-                    if (mc.Count > 0)
-                    {
-
-                        for (var i = 0; i < mc.Count; i++)
+                        switch (ddWebsite.SelectedIndex)
                         {
-
-                            strTemp = mc[i].Groups[2].Value;
-                            // Keeps the text between the first character and the last slash. For
-                            // example "/1234/some-film.html" gives "1234". The href needs a slash
-                            // after position 0, or the length goes negative and Substring throws.
-                            strItemValue = strTemp.Substring(1, strTemp.LastIndexOf("/") - 1);
-
-                            strTemp = strHost + strTemp;
-
-                            strItemText = mc[i].Groups[3].Value;
-                            strItemImg = mc[i].Groups[4].Value;
-                            strItemText = strItemText.Replace("&#39;", ":");
-                            strItemText = strItemText.Replace("&amp;", "&");
-
-                            li = new Item();
-                            li.strText = strItemText;
-                            // The saved value is "id|title|detail page URL|image URL". Save and
-                            // preview split on '|' and read index 2 and 3, so those positions hold
-                            // only if the id and title carry no '|'.
-                            li.strValue = strItemValue + "|" + strItemText + "|" + strTemp + "|" + strItemImg;
-                            lstResults.Items.Add(li);
-
+                            case 0:
+                                strHost = "http://www.dvdempire.com";
+                                break;
+                            case 1:
+                                strHost = "http://www.adultdvdempire.com";
+                                break;
                         }
 
-                        toolStripStatusLabel1.Text = "Search results completed.";
+                        strUrl = strHost + "/AllSearch/Search?pageSize=100&q=" + Uri.EscapeDataString(txtMovieTitle.Text);
 
-                    }
-                    else
-                    {
-                        toolStripStatusLabel1.Text = "No items found.";
-                    }
+                        this.strHTML = wc.DownloadString(strUrl);
 
-                    break;
+                        // Group 2 is the href, 3 the title and 4 the image URL. '.' does not match a
+                        // line break, so each result must sit on one line of the page.
+                        r = new Regex(@"<span\sclass=""rank"">(.*?).</span><a\shref=""\s(.*?)""\sclass=""boxcover""\stitle=""(.*?)"".*><img\ssrc=""(.*?)"".*/>", RegexOptions.IgnoreCase);
 
-                case 2:
+                        mc = r.Matches(this.strHTML);
 
-                    strUrl = "http://www.imdb.com/find?s=tt&q=" + txtMovieTitle.Text;
-
-                    this.strHTML = wc.DownloadString(strUrl);
-                                                                                                                   
-                    // Group 1 is the href and group 3 the anchor text. Group 2 is matched but not
-                    // read.
-                    r = new Regex(@"<a\shref=""(.*?)""\sonclick=""\(new\sImage\(\)\).src='(.*?)';"">(.*?)</a>", RegexOptions.IgnoreCase);
-                    
-                    mc = r.Matches(this.strHTML);
-
-                    if (mc.Count > 0)
-                    {
-
-                        // The loop starts at 1, so match 0 is never listed.
-                        for (var i = 1; i < mc.Count; i++)
+                        if (mc.Count > 0)
                         {
 
-                            strTemp = mc[i].Groups[1].Value;
-                            // The +7 skips "/title/", and the next line drops the final character.
-                            // For example "/title/abc123/" gives "abc123".
-                            strItemValue = strTemp.Substring(strTemp.IndexOf("/title/")+7);
-                            strItemValue = strItemValue.Substring(0,strItemValue.Length-1);
-
-                            strItemText = mc[i].Groups[3].Value;
-                            strItemText = strItemText.Replace("&#x22;", "\"");
-                            strItemText = strItemText.Replace("&#x27;", "'");
-
-                            // Anchors whose text holds an <img tag are not listed.
-                            if (strItemText.IndexOf("<img") == -1)
+                            for (var i = 0; i < mc.Count; i++)
                             {
+
+                                strTemp = mc[i].Groups[2].Value;
+                                // Keeps the text between the first character and the last slash. For
+                                // example "/1234/some-film.html" gives "1234". The href needs a slash
+                                // after position 0, or the length goes negative and Substring throws.
+                                strItemValue = strTemp.Substring(1, strTemp.LastIndexOf("/") - 1);
+
+                                strTemp = strHost + strTemp;
+
+                                strItemText = mc[i].Groups[3].Value;
+                                strItemImg = mc[i].Groups[4].Value;
+                                strItemText = strItemText.Replace("&#39;", "'");
+                                strItemText = strItemText.Replace("&amp;", "&");
+
                                 li = new Item();
                                 li.strText = strItemText;
-                                // The value carries no '|'. Branches below that test IndexOf("|")
-                                // > 0 therefore take their no-image path for these items.
-                                li.strValue = strItemValue;
+                                // The saved value is "id|title|detail page URL|image URL". Save and
+                                // preview split on '|' and read index 2 and 3, so those positions hold
+                                // only if the id and title carry no '|'.
+                                li.strValue = strItemValue + "|" + strItemText + "|" + strTemp + "|" + strItemImg;
                                 lstResults.Items.Add(li);
+
                             }
 
+                            toolStripStatusLabel1.Text = "Search results completed.";
+
+                        }
+                        else
+                        {
+                            toolStripStatusLabel1.Text = "No items found.";
                         }
 
-                        toolStripStatusLabel1.Text = "Search results completed.";
+                        break;
 
-                    }
-                    else
-                    {
-                        toolStripStatusLabel1.Text = "No items found.";
-                    }
+                    case 2:
 
-                    break;
+                        strUrl = "http://www.imdb.com/find?s=tt&q=" + Uri.EscapeDataString(txtMovieTitle.Text);
 
-                default:
-                    toolStripStatusLabel1.Text = "No online database selected.";   
-                    break;
+                        this.strHTML = wc.DownloadString(strUrl);
+                                                                                                                   
+                        // Group 1 is the href and group 3 the anchor text. Group 2 is matched but not
+                        // read.
+                        r = new Regex(@"<a\shref=""(.*?)""\sonclick=""\(new\sImage\(\)\).src='(.*?)';"">(.*?)</a>", RegexOptions.IgnoreCase);
+                    
+                        mc = r.Matches(this.strHTML);
 
+                        if (mc.Count > 0)
+                        {
+
+                            // The loop starts at 1, so match 0 is never listed.
+                            for (var i = 1; i < mc.Count; i++)
+                            {
+
+                                strTemp = mc[i].Groups[1].Value;
+                                // The +7 skips "/title/", and the next line drops the final character.
+                                // For example "/title/abc123/" gives "abc123".
+                                strItemValue = strTemp.Substring(strTemp.IndexOf("/title/")+7);
+                                strItemValue = strItemValue.Substring(0,strItemValue.Length-1);
+
+                                strItemText = mc[i].Groups[3].Value;
+                                strItemText = strItemText.Replace("&#x22;", "\"");
+                                strItemText = strItemText.Replace("&#x27;", "'");
+
+                                // Anchors whose text holds an <img tag are not listed.
+                                if (strItemText.IndexOf("<img") == -1)
+                                {
+                                    li = new Item();
+                                    li.strText = strItemText;
+                                    // The value carries no '|'. Branches below that test IndexOf("|")
+                                    // > 0 therefore take their no-image path for these items.
+                                    li.strValue = strItemValue;
+                                    lstResults.Items.Add(li);
+                                }
+
+                            }
+
+                            toolStripStatusLabel1.Text = "Search results completed.";
+
+                        }
+                        else
+                        {
+                            toolStripStatusLabel1.Text = "No items found.";
+                        }
+
+                        break;
+
+                    default:
+                        toolStripStatusLabel1.Text = "No online database selected.";   
+                        break;
+
+                }
+            }
+            catch
+            {
+                // A failed download, or a result that the cuts above can't read, ends the search
+                // here; the title and Search are turned back on below.
+                toolStripStatusLabel1.Text = "Search results could not be loaded.";
             }
 
             Cursor.Current = Cursors.Default;
@@ -234,6 +243,11 @@ namespace Movie411
             string strCurrentFile;
             string strNewFile;
             string strAllowedFilter;
+            // Each save starts from the default names; custom names replace them for this save
+            // only.
+            string strFileDetails = this.strFileDetails;
+            string strFileFront = this.strFileFront;
+            string strFileBack = this.strFileBack;
 
             #region buildInfo
             if (this.chkMovieDetails.Checked == true)
@@ -419,15 +433,13 @@ namespace Movie411
                         // Custom names are used only when the box is both ticked and enabled.
                         if (this.chkRenameFiles.Checked && this.chkRenameFiles.Enabled)
                         {
-                            // The new name is written into the field itself, so later saves keep
-                            // it even after the box is cleared.
-                            this.strFileDetails = cleanFileName(this.strName + " (" + this.strYear + ").txt");
+                            strFileDetails = cleanFileName(this.strName + " (" + this.strYear + ").txt");
                         }
 
                         StreamWriter sr;
                         // File.CreateText replaces an existing file of the same name. Windows
                         // accepts '/' as a separator here.
-                        sr = File.CreateText(this.txtFilePath.Text + "/" + this.strFileDetails);
+                        sr = File.CreateText(this.txtFilePath.Text + "/" + strFileDetails);
                         sr.WriteLine(this.strHTML);
                         sr.Close();
 
@@ -456,7 +468,7 @@ namespace Movie411
 
                         if (this.chkRenameFiles.Checked && this.chkRenameFiles.Enabled)
                         {
-                            this.strFileFront = cleanFileName(this.strName + " (" + this.strYear + ") [1].jpg");
+                            strFileFront = cleanFileName(this.strName + " (" + this.strYear + ") [1].jpg");
                         }
 
                         switch (this.ddWebsite.SelectedIndex)
@@ -469,13 +481,13 @@ namespace Movie411
                                 // The full-size front cover URL comes from the listed image by
                                 // replacing ".jpg", for example ".../123.jpg" becomes
                                 // ".../123h.jpg". Replace changes every ".jpg" in the URL.
-                                wc.DownloadFile(strTemp[3].Replace(".jpg", "h.jpg"), this.txtFilePath.Text + "/" + this.strFileFront);
+                                wc.DownloadFile(strTemp[3].Replace(".jpg", "h.jpg"), this.txtFilePath.Text + "/" + strFileFront);
 
                                 break;
 
                             case 2:
 
-                                wc.DownloadFile(li.strValue.Substring(li.strValue.IndexOf("|") + 1), this.txtFilePath.Text + "/" + this.strFileFront);
+                                wc.DownloadFile(li.strValue.Substring(li.strValue.IndexOf("|") + 1), this.txtFilePath.Text + "/" + strFileFront);
 
                                 break;
 
@@ -504,7 +516,7 @@ namespace Movie411
 
                         if (this.chkRenameFiles.Checked && this.chkRenameFiles.Enabled)
                         {
-                            this.strFileBack = cleanFileName(this.strName + " (" + this.strYear + ") [2].jpg");
+                            strFileBack = cleanFileName(this.strName + " (" + this.strYear + ") [2].jpg");
                         }
 
                         switch (this.ddWebsite.SelectedIndex)
@@ -516,7 +528,7 @@ namespace Movie411
                                 strTemp = li.strValue.Split('|');
                                 // The back cover uses the same image URL with "bh.jpg" in place of
                                 // ".jpg".
-                                wc.DownloadFile(strTemp[3].Replace(".jpg", "bh.jpg"), this.txtFilePath.Text + "/" + this.strFileBack);
+                                wc.DownloadFile(strTemp[3].Replace(".jpg", "bh.jpg"), this.txtFilePath.Text + "/" + strFileBack);
 
                                 break;
 
@@ -627,6 +639,7 @@ namespace Movie411
             }
             else
             {
+                btnSave.Enabled = true;
                 toolStripStatusLabel1.Text = "Please select a save option...";
             }
 
@@ -814,7 +827,7 @@ namespace Movie411
 
         /// <summary>
         /// While the large cover is shown, every input is disabled. pbCoverLarge_Click turns them
-        /// all back on, including chkRename regardless of the Info box.
+        /// all back on, chkRename only while the Info box is ticked.
         /// </summary>
         private void pbCover_Click(object sender, EventArgs e)
         {
@@ -894,7 +907,7 @@ namespace Movie411
             chkMovieDetails.Enabled = true;
             chkFrontCover.Enabled = true;
             chkBackCover.Enabled = true;
-            chkRename.Enabled = true;
+            chkRename.Enabled = chkMovieDetails.Checked;
             chkRenameVideo.Enabled = true;
             chkRenameFiles.Enabled = true;
             btnSave.Enabled = true;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -116,6 +117,20 @@ namespace Movie411.Tests
 
             Find<TextBox>("txtMovieTitle").Text = "  ";
             Assert.IsFalse(Find<Button>("btnSearch").Enabled);
+
+            // A failed download ends the search, with the title and Search turned back on.
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            try
+            {
+                Search(0, "big");
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Assert.AreEqual("Search results could not be loaded.", Status());
+            Assert.IsTrue(Find<TextBox>("txtMovieTitle").Enabled && Find<Button>("btnSearch").Enabled);
 
         }
 
