@@ -570,7 +570,7 @@ namespace Movie411
                         // Only the first file in sorted order is renamed. Other videos in the
                         // folder stay as they are.
                         strCurrentFile = strResultFiles[0];
-                        strNewFile = strFilePath + "\\" + strNewFile + Path.GetExtension(strCurrentFile).ToString();
+                        strNewFile = strFilePath + "\\" + strNewFile + Path.GetExtension(strCurrentFile);
 
                         // File.Move throws if the target already exists; the catch below reports
                         // it.
@@ -583,7 +583,7 @@ namespace Movie411
                     }
 
                 }
-                catch (Exception ex)
+                catch
                 {
                     MessageBox.Show("Video file could not be renamed or was not found.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -727,7 +727,7 @@ namespace Movie411
 
                 // Any failure in this block closes the form. That covers the lookup, the download
                 // and the version parse.
-                System.Net.IPHostEntry e1 = System.Net.Dns.GetHostEntry("www.google.com");
+                System.Net.Dns.GetHostEntry("www.google.com");
                 WebClient wc = new WebClient();
                 wc.Headers.Add("user-agent", this.strUserAgent);
 
