@@ -369,9 +369,9 @@ namespace Movie411
                                 this.strHTML = this.strHTML.Replace("...more", "");
                                 // Three newlines in a row are removed outright, not shrunk to one.
                                 this.strHTML = this.strHTML.Replace(Environment.NewLine + Environment.NewLine + Environment.NewLine, "");
-                                // This must run before 317. Otherwise 317 rewrites "Plot
-                                // Synopsis:" + NewLine first, and the empty-synopsis placeholder
-                                // no longer matches.
+                                // This must run before the "Plot Synopsis:" line below. Otherwise
+                                // that line rewrites "Plot Synopsis:" + NewLine first, and the
+                                // empty-synopsis placeholder no longer matches.
                                 this.strHTML = this.strHTML.Replace("Plot Synopsis:" + Environment.NewLine + "This plot synopsis is empty. Add a synopsis" + Environment.NewLine, "");
                                 this.strHTML = this.strHTML.Replace("&#38;", "& ");
                                 this.strHTML = this.strHTML.Replace("&#160;", " ");
@@ -551,7 +551,7 @@ namespace Movie411
             #endregion
 
             #region renameVideoFile
-            // The video is renamed before the folder, because the folder step at 511 moves the
+            // The video is renamed before the folder, because the folder step below moves the
             // directory that txtFilePath still names.
             if (this.chkRenameVideo.Checked && this.chkRenameVideo.Enabled)
             {
