@@ -261,14 +261,11 @@ namespace Movie411
                     if (li != null)
                     {
 
-                        // The index is shifted by one, so cases 1 and 2 here are list indexes 0
-                        // and 1, and case 3 is index 2. The other switches in this class use the
-                        // raw index.
-                        switch (this.ddWebsite.SelectedIndex+1)
+                        switch (this.ddWebsite.SelectedIndex)
                         {
 
+                            case 0:
                             case 1:
-                            case 2:
 
                                 strTemp = li.strValue.Split('|');
                                 this.strHTML = wc.DownloadString(strTemp[2]);
@@ -342,7 +339,7 @@ namespace Movie411
 
                                 break;
 
-                            case 3:
+                            case 2:
 
                                 // Only the part before a '|' is the id used in the URL.
                                 if (li.strValue.IndexOf("|") > 0)
