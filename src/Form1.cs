@@ -433,12 +433,12 @@ namespace Movie411
                             strFileDetails = cleanFileName(this.strName + " (" + this.strYear + ").txt");
                         }
 
-                        StreamWriter sr;
+                        StreamWriter sw;
                         // File.CreateText replaces an existing file of the same name. Windows
                         // accepts '/' as a separator here.
-                        sr = File.CreateText(this.txtFilePath.Text + "/" + strFileDetails);
-                        sr.WriteLine(this.strHTML);
-                        sr.Close();
+                        sw = File.CreateText(this.txtFilePath.Text + "/" + strFileDetails);
+                        sw.WriteLine(this.strHTML);
+                        sw.Close();
 
                     }
 
