@@ -944,7 +944,7 @@ namespace Movie411
             if (!string.IsNullOrEmpty(filename))
             {
 
-                char[] invalidFileNameChars = "\"#%&*/:<>?\\{|}~".ToCharArray().Union(System.IO.Path.GetInvalidPathChars()).Union(System.IO.Path.GetInvalidFileNameChars()).Union(new[] { System.IO.Path.PathSeparator }).ToArray<char>();
+                char[] invalidFileNameChars = "\"#%&*/:<>?\\{|}~".ToCharArray().Union(System.IO.Path.GetInvalidPathChars()).Union(System.IO.Path.GetInvalidFileNameChars()).Union(new[] { System.IO.Path.PathSeparator }).ToArray();
 
                 foreach (char c in invalidFileNameChars)
                 {
